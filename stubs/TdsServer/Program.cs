@@ -348,7 +348,7 @@ END $$;";
             }
             catch (Exception ex) when (ex is PostgresException || ex is NpgsqlException || ex is InvalidCastException || ex is FormatException)
             {
-                string m = ex.Message;
+                string m = ex is PostgresException pe ? pe.MessageText : ex.Message;
                 U8(0xAA);
                 U16(4 + 1 + 1 + 2 + m.Length * 2 + 1 + 2 * "TDS".Length + 1 + 4);
                 U32(50000); U8(1); U8(16); USVarChar(m); BVarChar("TDS"); BVarChar(""); U32(1);
