@@ -83,27 +83,27 @@ namespace AYURVEDA
             // 
             this.label9.AutoSize = true;
             this.label9.Font = new System.Drawing.Font("Tahoma", 12F);
-            this.label9.Location = new System.Drawing.Point(130, 170);
+            this.label9.Location = new System.Drawing.Point(150, 170);
             this.label9.Name = "label9";
             // 
             // label13
             // 
             this.label13.AutoSize = true;
             this.label13.Font = new System.Drawing.Font("Tahoma", 12F);
-            this.label13.Location = new System.Drawing.Point(130, 195);
+            this.label13.Location = new System.Drawing.Point(150, 195);
             this.label13.Name = "label13";
             // 
             // lbluserlevel
             // 
             this.lbluserlevel.AutoSize = true;
             this.lbluserlevel.Font = new System.Drawing.Font("Tahoma", 12F);
-            this.lbluserlevel.Location = new System.Drawing.Point(130, 220);
+            this.lbluserlevel.Location = new System.Drawing.Point(150, 220);
             this.lbluserlevel.Name = "lbluserlevel";
             // 
             // txtUSERNAME
             // 
             this.txtUSERNAME.Font = new System.Drawing.Font("Tahoma", 12F);
-            this.txtUSERNAME.Location = new System.Drawing.Point(130, 17);
+            this.txtUSERNAME.Location = new System.Drawing.Point(150, 17);
             this.txtUSERNAME.Name = "txtUSERNAME";
             this.txtUSERNAME.Size = new System.Drawing.Size(200, 27);
             this.txtUSERNAME.TabIndex = 0;
@@ -111,7 +111,7 @@ namespace AYURVEDA
             // txtPASSWORD
             // 
             this.txtPASSWORD.Font = new System.Drawing.Font("Tahoma", 12F);
-            this.txtPASSWORD.Location = new System.Drawing.Point(130, 52);
+            this.txtPASSWORD.Location = new System.Drawing.Point(150, 52);
             this.txtPASSWORD.Name = "txtPASSWORD";
             this.txtPASSWORD.Size = new System.Drawing.Size(200, 27);
             this.txtPASSWORD.TabIndex = 1;
@@ -120,27 +120,27 @@ namespace AYURVEDA
             // txtSESSION
             // 
             this.txtSESSION.Font = new System.Drawing.Font("Tahoma", 12F);
-            this.txtSESSION.Location = new System.Drawing.Point(130, 87);
+            this.txtSESSION.Location = new System.Drawing.Point(150, 87);
             this.txtSESSION.Name = "txtSESSION";
             this.txtSESSION.Size = new System.Drawing.Size(200, 27);
             this.txtSESSION.TabIndex = 2;
             // 
             // btnLOGIN
             // 
-            this.btnLOGIN.Font = new System.Drawing.Font("Cambria", 12F, System.Drawing.FontStyle.Bold);
-            this.btnLOGIN.Location = new System.Drawing.Point(130, 120);
+            this.btnLOGIN.Font = new System.Drawing.Font("Cambria", 11F, System.Drawing.FontStyle.Bold);
+            this.btnLOGIN.Location = new System.Drawing.Point(150, 120);
             this.btnLOGIN.Name = "btnLOGIN";
-            this.btnLOGIN.Size = new System.Drawing.Size(150, 35);
+            this.btnLOGIN.Size = new System.Drawing.Size(170, 35);
             this.btnLOGIN.TabIndex = 3;
             this.btnLOGIN.Text = "LOGIN";
             this.btnLOGIN.Click += new System.EventHandler(this.btnLOGIN_Click);
             // 
             // btnORDERSTATUS
             // 
-            this.btnORDERSTATUS.Font = new System.Drawing.Font("Cambria", 12F, System.Drawing.FontStyle.Bold);
+            this.btnORDERSTATUS.Font = new System.Drawing.Font("Cambria", 11F, System.Drawing.FontStyle.Bold);
             this.btnORDERSTATUS.Location = new System.Drawing.Point(20, 250);
             this.btnORDERSTATUS.Name = "btnORDERSTATUS";
-            this.btnORDERSTATUS.Size = new System.Drawing.Size(150, 35);
+            this.btnORDERSTATUS.Size = new System.Drawing.Size(170, 35);
             this.btnORDERSTATUS.TabIndex = 4;
             this.btnORDERSTATUS.Text = "ORDER STATUS";
             this.btnORDERSTATUS.Enabled = false;
@@ -148,10 +148,10 @@ namespace AYURVEDA
             // 
             // btnREPRINTBILL
             // 
-            this.btnREPRINTBILL.Font = new System.Drawing.Font("Cambria", 12F, System.Drawing.FontStyle.Bold);
-            this.btnREPRINTBILL.Location = new System.Drawing.Point(180, 250);
+            this.btnREPRINTBILL.Font = new System.Drawing.Font("Cambria", 11F, System.Drawing.FontStyle.Bold);
+            this.btnREPRINTBILL.Location = new System.Drawing.Point(200, 250);
             this.btnREPRINTBILL.Name = "btnREPRINTBILL";
-            this.btnREPRINTBILL.Size = new System.Drawing.Size(150, 35);
+            this.btnREPRINTBILL.Size = new System.Drawing.Size(170, 35);
             this.btnREPRINTBILL.TabIndex = 5;
             this.btnREPRINTBILL.Text = "REPRINT BILL";
             this.btnREPRINTBILL.Enabled = false;
@@ -161,7 +161,7 @@ namespace AYURVEDA
             // 
             this.AcceptButton = this.btnLOGIN;
             this.BackColor = System.Drawing.Color.White;
-            this.ClientSize = new System.Drawing.Size(360, 300);
+            this.ClientSize = new System.Drawing.Size(390, 300);
             this.Controls.Add(this.label1);
             this.Controls.Add(this.label2);
             this.Controls.Add(this.label3);
