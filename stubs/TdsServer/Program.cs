@@ -74,7 +74,6 @@ END $$;";
         public string Name;
         public bool Output;
         public byte Type;
-        public int MaxLen;
         public object Value;
     }
 
@@ -101,7 +100,6 @@ END $$;";
                 if ((h[1] & 1) == 1) break;
             }
             var data = msg.ToArray();
-            if (Environment.GetEnvironmentVariable("TDS_DUMP") != null) Console.WriteLine(type + ": " + Convert.ToHexString(data));
             o.SetLength(0);
             switch (type)
             {
@@ -213,14 +211,13 @@ END $$;";
             while (p < d.Length && d[p] != 0xFF && d[p] != 0x80)
                 ps.Add(ReadParam(d, ref p));
             bool ok;
-            var outs = ps.Where(x => x.Output).ToList();
             if (proc.Equals("sp_executesql", StringComparison.OrdinalIgnoreCase))
             {
                 ok = Execute((string)ps[0].Value, ps.Skip(2).ToList(), 0xFF) != null;
-                outs.Clear();
             }
             else
             {
+                var outs = ps.Where(x => x.Output).ToList();
                 var ins = ps.Where(x => !x.Output).ToList();
                 string call = "SELECT * FROM " + proc + "(" + string.Join(",", ins.Select(x => x.Name)) + ")";
                 var row = Execute(call, ins, 0xFF, true);
@@ -247,10 +244,10 @@ END $$;";
             x.Name = Encoding.Unicode.GetString(d, p, n * 2); p += n * 2;
             x.Output = (d[p++] & 1) == 1;
             x.Type = d[p++];
-            bool plp = false;
             if (x.Type == 0xE7 || x.Type == 0xA7)
             {
-                x.MaxLen = BitConverter.ToUInt16(d, p); p += 2 + 5; plp = x.MaxLen == 0xFFFF;
+                bool plp = BitConverter.ToUInt16(d, p) == 0xFFFF;
+                p += 2 + 5;
                 byte[] raw;
                 if (plp)
                 {
@@ -275,7 +272,7 @@ END $$;";
             }
             if (x.Type != 0x26 && x.Type != 0x68 && x.Type != 0x6D && x.Type != 0x6F)
                 throw new NotSupportedException("TDS type 0x" + x.Type.ToString("X2"));
-            x.MaxLen = d[p++];
+            p++;
             int len = d[p++];
             if (len == 0) { x.Value = DBNull.Value; return x; }
             switch (x.Type)
@@ -314,7 +311,7 @@ END $$;";
                 {
                     if (r.FieldCount == 0)
                     {
-                        if (!firstRowOnly) Done(doneToken, 0x10, 0xC3, Math.Max(r.RecordsAffected, 0));
+                        if (!firstRowOnly) Done(doneToken, 0x11, 0xC3, Math.Max(r.RecordsAffected, 0));
                         continue;
                     }
                     var names = Spellings(sql);
@@ -342,7 +339,7 @@ END $$;";
                         U8(0xD1);
                         for (int i = 0; i < r.FieldCount; i++) WriteValue(r.IsDBNull(i) ? DBNull.Value : r.GetValue(i), types[i]);
                     }
-                    if (!firstRowOnly) Done(doneToken, 0x10, 0xC1, count);
+                    if (!firstRowOnly) Done(doneToken, 0x11, 0xC1, count);
                 } while (r.NextResult());
                 return first;
             }
@@ -352,7 +349,7 @@ END $$;";
                 U8(0xAA);
                 U16(4 + 1 + 1 + 2 + m.Length * 2 + 1 + 2 * "TDS".Length + 1 + 4);
                 U32(50000); U8(1); U8(16); USVarChar(m); BVarChar("TDS"); BVarChar(""); U32(1);
-                Done(doneToken, 0x02, 0xC1, 0);
+                Done(doneToken, 0x03, 0xC1, 0);
                 return null;
             }
         }
