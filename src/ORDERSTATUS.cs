@@ -2239,6 +2239,7 @@ namespace AYURVEDA
                     {
                         if (dsBILLGEN.Tables["TELRONO_ORDER"].Rows[0]["BILLGEN"].ToString().Equals("Y"))
                         {
+                            dgvCOSTATUS.EndEdit();
                             dgvCOSTATUS.Rows[e.RowIndex].Cells[17].ReadOnly=true;
                             dgvCOSTATUS.Rows[e.RowIndex].Cells[17].Value = false;
                         }

@@ -1,9 +1,10 @@
 #!/usr/bin/env bash
-# The test command: starts the stand-ins (stubs/start.sh, no sample data), builds the tests and
-# runs them under Mono with xunit's console runner, on the current display or under Xvfb.
+# The test command: starts the stand-ins on a database of the tests' own (stubs/start.sh --test,
+# made anew; App.config here points at it), builds the tests and runs them under Mono with
+# xunit's console runner, on the current display or under Xvfb.
 set -euo pipefail
 top=$(cd "$(dirname "$0")/.." && pwd)
-bash "$top/stubs/start.sh"
+AYURVEDA_GATEWAY_LOG="$top/run/tests-gateway.log" bash "$top/stubs/start.sh" --test
 dotnet build -v q -nologo "$top/tests/AYURVEDA.Tests/AYURVEDA.Tests.csproj" -o "$top/run/testbin" >/dev/null
 packages=$(dotnet nuget locals global-packages -l | sed 's/^global-packages: //')
 runner="$packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe"

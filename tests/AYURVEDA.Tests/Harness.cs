@@ -115,7 +115,7 @@ namespace AYURVEDA.Tests
             }
         }
 
-        public static string GatewayLog => Path.Combine(Top, "run", "gateway.log");
+        public static string GatewayLog => Path.Combine(Top, "run", "tests-gateway.log");
 
         public static string[] Gateway() => File.Exists(GatewayLog) ? File.ReadAllLines(GatewayLog) : new string[0];
 

@@ -237,10 +237,15 @@ namespace AYURVEDA.Tests
             Sql("update TELRONO_ORDER set BILLGEN='Y' where OrderId='AB1'");
             var f = Screen();
             Key(f, Keys.F5);
+            var grid = Grid(f);
             foreach (var id in new[] { "AB1", "AB2" })
             {
-                Row(f, id).Cells[17].Value = true;
-                Call(f, "dgvCOSTATUS_CellContentClick", f, new DataGridViewCellEventArgs(17, Row(f, id).Index));
+                // A mouse click on the BILL box, then a click on another cell, which ends the edit.
+                var box = grid.GetCellDisplayRectangle(17, Row(f, id).Index, false);
+                var click = new MouseEventArgs(MouseButtons.Left, 1, box.X + box.Width / 2, box.Y + box.Height / 2, 0);
+                foreach (var m in new[] { "OnMouseDown", "OnMouseClick", "OnMouseUp" })
+                    typeof(DataGridView).GetMethod(m, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(grid, new object[] { click });
+                grid.CurrentCell = Row(f, id).Cells[0];
             }
             Assert.True(Row(f, "AB1").Cells[17].ReadOnly);
             Assert.False((bool)Row(f, "AB1").Cells[17].Value);
