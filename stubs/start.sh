@@ -14,10 +14,12 @@ mkdir -p "$top/run" "$(dirname "$log")"
 cluster=$(pg_lsclusters -h | head -n 1)
 pg_ctlcluster $(echo "$cluster" | awk '{print $1, $2}') start 2>/dev/null || true
 until su postgres -c "psql -qAtc 'select 1'" >/dev/null 2>&1; do sleep 0.5; done
-db=ayurveda tds=14330
-[ "${1:-}" = "--test" ] && db=ayurveda_test tds=14331
 su postgres -c "psql -q -c \"ALTER USER postgres PASSWORD 'postgres'\""
-[ "$db" = ayurveda_test ] && su postgres -c "dropdb --if-exists --force $db"
+db=ayurveda tds=14330
+if [ "${1:-}" = "--test" ]; then
+  db=ayurveda_test tds=14331
+  su postgres -c "dropdb --if-exists --force $db"
+fi
 if ! su postgres -c "psql -qAtc \"select 1 from pg_database where datname = '$db'\"" | grep -q 1; then
   su postgres -c "createdb $db"
   su postgres -c "psql -q -v ON_ERROR_STOP=1 -d $db" < "$top/src/database/schema.sql"
