@@ -1105,7 +1105,8 @@ namespace AYURVEDA
         /// <summary>
         /// Fetches the current bill prefix and number for this session, sub-firm (cmbFIRM) and
         /// firm. billno is prefix plus number, e.g. "B" and "15" give "B15". On failure the
-        /// previous prefix and billno stay in the fields.
+        /// previous prefix and billno stay in the fields and billgen becomes "N", so BILLSAVE
+        /// writes no bill.
         /// </summary>
         private void GETCURRBILLSERIESBIND()
         {
@@ -1130,10 +1131,12 @@ namespace AYURVEDA
             catch (SqlException sqle)
             {
                 MessageBox.Show(sqle.Message.ToString(), "ERROR", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                billgen = "N";
             }
             catch (Exception ex)
             {
                 MessageBox.Show(ex.Message.ToString(), "ERROR", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                billgen = "N";
             }
             finally
             {
@@ -1144,7 +1147,8 @@ namespace AYURVEDA
         /// Builds and inserts the bill row for one order. The call order matters: the series fetch
         /// sets billno, GetGST sets the rate fields, and GETCALCULATE reads both. This method has
         /// no try of its own, so a failure in its first two queries or in the quantity conversion
-        /// reaches btnUPDATEBILL_Click and ends its loop there.
+        /// reaches btnUPDATEBILL_Click and ends its loop there. A failure in the three calls is
+        /// shown and sets billgen to "N": the calls after it are skipped and no bill is written.
         /// </summary>
         private void BILLSAVE(string oid, string state, string pmt)
         {
@@ -1195,9 +1199,15 @@ namespace AYURVEDA
 
             GETCURRBILLSERIESBIND();
 
-            GetGST(taxcode, state, shortname);
+            if (billgen == "Y")
+            {
+                GetGST(taxcode, state, shortname);
+            }
 
-            GETCALCULATE(shortname, oid, pid, pmt, quantity, prodname, bkddate, currtaxcode, state);
+            if (billgen == "Y")
+            {
+                GETCALCULATE(shortname, oid, pid, pmt, quantity, prodname, bkddate, currtaxcode, state);
+            }
         }
 
         /// <summary>
@@ -1430,10 +1440,12 @@ namespace AYURVEDA
             catch (SqlException sqle)
             {
                 MessageBox.Show(sqle.Message.ToString(), "ERROR", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                billgen = "N";
             }
             catch (Exception ex)
             {
                 MessageBox.Show(ex.Message.ToString(), "ERROR", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                billgen = "N";
             }
             finally
             {
@@ -1447,7 +1459,8 @@ namespace AYURVEDA
             {
                 // pmt is the PAYMENT cell text. The caller passes only non-empty text and the key
                 // filter on column 11 admits only digits and one dot, yet a lone "." still fails
-                // to convert; any exception here is shown and the insert below is skipped.
+                // to convert; any exception here is shown, the insert below is skipped and
+                // billgen becomes "N", so the order is not marked billed.
                 rate = Convert.ToDouble(pmt);
                 // total is the single entered price; quantity is stored on the bill row but not
                 // multiplied in. Example: PAYMENT 500 with a Time of 2 gives a total of 500.
@@ -1637,10 +1650,12 @@ namespace AYURVEDA
             catch (SqlException sqle)
             {
                 MessageBox.Show(sqle.Message.ToString(), "ERROR", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                billgen = "N";
             }
             catch (Exception ex)
             {
                 MessageBox.Show(ex.Message.ToString(), "ERROR", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                billgen = "N";
             }
             finally
             {
@@ -1693,14 +1708,17 @@ namespace AYURVEDA
                             billstatus = "COMPLETED";
                             BILLSAVE(dgvCOSTATUS.Rows[i].Cells[0].FormattedValue.ToString(), dgvCOSTATUS.Rows[i].Cells[5].FormattedValue.ToString(), dgvCOSTATUS.Rows[i].Cells[11].FormattedValue.ToString());
 
-                            String sqlBILL = "update TELRONO_ORDER set BILLGEN=@BILLGEN,BILLSTATUS=@BILLSTATUS where OrderId=@OrderId";
-                            cmd = new SqlCommand(sqlBILL, con);
-                            cmd.Parameters.AddWithValue("@BILLGEN", billgen);
-                            cmd.Parameters.AddWithValue("@BILLSTATUS", billstatus);
-                            cmd.Parameters.AddWithValue("@OrderId", dgvCOSTATUS.Rows[i].Cells[0].FormattedValue.ToString());
-                            con.Open();
-                            cmd.ExecuteNonQuery();
-                            con.Close();
+                            if (billgen == "Y")
+                            {
+                                String sqlBILL = "update TELRONO_ORDER set BILLGEN=@BILLGEN,BILLSTATUS=@BILLSTATUS where OrderId=@OrderId";
+                                cmd = new SqlCommand(sqlBILL, con);
+                                cmd.Parameters.AddWithValue("@BILLGEN", billgen);
+                                cmd.Parameters.AddWithValue("@BILLSTATUS", billstatus);
+                                cmd.Parameters.AddWithValue("@OrderId", dgvCOSTATUS.Rows[i].Cells[0].FormattedValue.ToString());
+                                con.Open();
+                                cmd.ExecuteNonQuery();
+                                con.Close();
+                            }
                         }
                         if (String.IsNullOrEmpty(dgvCOSTATUS.Rows[i].Cells[9].FormattedValue.ToString()))
                         {
@@ -1725,9 +1743,8 @@ namespace AYURVEDA
 
 
                     }
-                }
-                    // This loop sits outside the date check above, so it runs whether or not
-                    // billing went ahead.
+                    // SMS and the success message follow only when the date check passed and the
+                    // rows were saved.
                     if (smssend == "Y")
                     {
                         for (i = 0; i < dgvCOSTATUS.Rows.Count; i++)
@@ -1757,6 +1774,7 @@ namespace AYURVEDA
                     UOGVBIND();
                     txtSEARCH.Text = "";
                     txtSEARCH.Focus();
+                }
 
             }
             catch (SqlException sqle)
@@ -1928,6 +1946,8 @@ namespace AYURVEDA
                     
                     cryRpt.Close();
                     cryRpt.Dispose();
+                    cryRpt1.Close();
+                    cryRpt1.Dispose();
 
                 }
 
@@ -2074,6 +2094,8 @@ namespace AYURVEDA
 
             try
             {
+                // The grid is cleared first, so a term that matches no order leaves it empty.
+                dgvCOSTATUS.DataSource = null;
                 if (cmbFILTER.Text.Equals("ALL"))
                 {
                     String sql = "select TELRONO_ORDER.OrderId,TELRONO_PATEINT.PateintName+' '+TELRONO_PATEINT.PateintCO as PateintName,TELRONO_ORDER.PinCode,TELRONO_ORDER.Post,TELRONO_ORDER.District,TELRONO_ORDER.State,TELRONO_ORDER.Medicine+' '+TELRONO_ORDER.ORDERNOTE as Medicine,TELRONO_ORDER.Amount,TELRONO_PATEINT.MobileNo,TELRONO_ORDER.BookedDate,TELRONO_ORDER.PAYMENTTYPE,TELRONO_ORDER.POSTBY,TELRONO_ORDER.Barcode,TELRONO_ORDER.Payment,TELRONO_ORDER.BookedStatus,TELRONO_ORDER.CRemark from TELRONO_ORDER INNER JOIN TELRONO_PATEINT ON TELRONO_ORDER.PateintId=TELRONO_PATEINT.PateintId where (TELRONO_ORDER.OrderId like '%' + @SearchTerm + '%' or TELRONO_ORDER.Barcode like '%' + @SearchTerm + '%' or TELRONO_PATEINT.PateintName like '%' + @SearchTerm + '%' or TELRONO_PATEINT.MobileNo like '%' + @SearchTerm + '%' or TELRONO_ORDER.PinCode like '%' + @SearchTerm + '%' or @SearchTerm = '') and  BookedStatus<>'PENDING' and BookedStatus<>'BOOKED' and TELRONO_ORDER.BookedDate between Convert(DateTime,@FROMDATE,103) and Convert(DateTime,@TODATE,103)" + " order by LEFT(TELRONO_ORDER.OrderId,PATINDEX('%[0-9]%',TELRONO_ORDER.OrderId)-1), CONVERT(INT,SUBSTRING(TELRONO_ORDER.OrderId,PATINDEX('%[0-9]%',TELRONO_ORDER.OrderId),LEN(TELRONO_ORDER.OrderId)))";

@@ -230,9 +230,8 @@ namespace AYURVEDA
                 da.SelectCommand.Parameters.AddWithValue("@FIRM", organization);
                 dt = new DataTable();
                 da.Fill(dt);
-                // The five designer columns are mapped by position. Column 1 must stay ORDERID
-                // because voiding reads order ids from it. PRICE shows under AMOUNT and QUANTITY
-                // under ORDER(M).
+                // The five designer columns are mapped by position. PRICE shows under AMOUNT and
+                // QUANTITY under ORDER(M).
                 dgvBILL.AutoGenerateColumns = false;
                 dgvBILL.Columns[0].Name = "PATEINTID";
                 dgvBILL.Columns[0].DataPropertyName = "PATEINTID";
@@ -345,24 +344,30 @@ namespace AYURVEDA
                 if (dt.Rows.Count > 0)
                 {                    
                     CrystalDecisions.CrystalReports.Engine.ReportDocument ReportDocument = new CrystalDecisions.CrystalReports.Engine.ReportDocument();
-                    // The report's fields must match the columns selected above. It must also
-                    // define the Header, BILLHEADER, BILLFOOTER and SNO parameters.
-                    ReportDocument.Load(@"C:\AYURVEDAREPORTS\GA1.rpt");
-                    ReportDocument.SetDataSource(dt);                      
-                    ReportDocument.SetParameterValue("Header", cmbFIRM.Text.Trim());
-                    ReportDocument.SetParameterValue("BILLHEADER", bheader);
-                    ReportDocument.SetParameterValue("BILLFOOTER", bfooter);
-                    ReportDocument.SetParameterValue("SNO", sno);
-                    // A new PrintDocument's settings name the system default printer, so the bill
-                    // goes there.
-                    System.Drawing.Printing.PrintDocument pd = new System.Drawing.Printing.PrintDocument();
-                    ReportDocument.PrintOptions.PrinterName = pd.PrinterSettings.PrinterName;
-                    // This prints one collated copy, and start and end page 0 mean all pages.
-                    ReportDocument.PrintToPrinter(1, true, 0, 0);
-                    // The report is closed and disposed after each print so the loaded file is
-                    // released.
-                    ReportDocument.Close();
-                    ReportDocument.Dispose();
+                    try
+                    {
+                        // The report's fields must match the columns selected above. It must also
+                        // define the Header, BILLHEADER, BILLFOOTER and SNO parameters.
+                        ReportDocument.Load(@"C:\AYURVEDAREPORTS\GA1.rpt");
+                        ReportDocument.SetDataSource(dt);                      
+                        ReportDocument.SetParameterValue("Header", cmbFIRM.Text.Trim());
+                        ReportDocument.SetParameterValue("BILLHEADER", bheader);
+                        ReportDocument.SetParameterValue("BILLFOOTER", bfooter);
+                        ReportDocument.SetParameterValue("SNO", sno);
+                        // A new PrintDocument's settings name the system default printer, so the bill
+                        // goes there.
+                        System.Drawing.Printing.PrintDocument pd = new System.Drawing.Printing.PrintDocument();
+                        ReportDocument.PrintOptions.PrinterName = pd.PrinterSettings.PrinterName;
+                        // This prints one collated copy, and start and end page 0 mean all pages.
+                        ReportDocument.PrintToPrinter(1, true, 0, 0);
+                    }
+                    finally
+                    {
+                        // The report is closed and disposed after each print, a failed one too,
+                        // so the loaded file is released.
+                        ReportDocument.Close();
+                        ReportDocument.Dispose();
+                    }
                 }
             }
             catch (System.Data.SqlClient.SqlException ex)
@@ -425,6 +430,9 @@ namespace AYURVEDA
                         readBILL = cmd.ExecuteReader();
                         if (readBILL != null && readBILL.HasRows)
                         {
+                            // The typed bill's own order ids are kept before the reader goes.
+                            DataTable dtORDERS = new DataTable();
+                            dtORDERS.Load(readBILL);
                             // Closing the connection also closes the open reader. The next command
                             // cannot run on this connection while that reader is still open.
                             con.Close();
@@ -443,15 +451,15 @@ namespace AYURVEDA
                             cmd.ExecuteNonQuery();
                             con.Close();
 
-                            // Order ids come from grid column 1, so the grid must be showing this
-                            // bill's lines. An empty grid updates no orders.
-                            for (int i = 0; i < dgvBILL.Rows.Count; i++)
+                            // Order ids come from the typed bill's rows read above, whichever bill
+                            // the grid shows.
+                            for (int i = 0; i < dtORDERS.Rows.Count; i++)
                             {
                                 string updateORDER = "update TELRONO_ORDER set BILLGEN=@BILLGEN,BILLSTATUS=@BILLSTATUS where OrderId=@OrderId";
                                 cmd = new System.Data.SqlClient.SqlCommand(updateORDER, con);
                                 cmd.Parameters.AddWithValue("@BILLGEN", "N");
                                 cmd.Parameters.AddWithValue("@BILLSTATUS", "CANCELED");
-                                cmd.Parameters.AddWithValue("@OrderId", dgvBILL.Rows[i].Cells[1].FormattedValue.ToString());
+                                cmd.Parameters.AddWithValue("@OrderId", dtORDERS.Rows[i]["ORDERID"].ToString());
                                 con.Open();
                                 cmd.ExecuteNonQuery();
                                 con.Close();

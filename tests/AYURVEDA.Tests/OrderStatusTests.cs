@@ -97,6 +97,9 @@ namespace AYURVEDA.Tests
                 Assert.Single(Ids(f));
             }
             Assert.Equal("XY2", Ids(f)[0]);
+            search.Text = "ZZZ";
+            Call(f, "txtSEARCH_KeyUp", search, new KeyEventArgs(Keys.A));
+            Assert.Empty(Ids(f));
         }
 
         [Fact]
@@ -141,7 +144,7 @@ namespace AYURVEDA.Tests
                   (5,'SGST9','S9','On Value','0',9,'Inclusive','Percentage','T-Taxable','N','Active')");
         }
 
-        /// <summary>Ticks BILL with the payment on the given orders, then UPDATE &amp; BILL.</summary>
+        /// <summary>Ticks BILL and SMS with the payment on the given orders, then UPDATE &amp; BILL.</summary>
         static ORDERSTATUS Bill(params string[] idsAndPayments)
         {
             var f = Screen();
@@ -150,6 +153,7 @@ namespace AYURVEDA.Tests
             {
                 Row(f, idsAndPayments[i]).Cells[11].Value = idsAndPayments[i + 1];
                 Row(f, idsAndPayments[i]).Cells[17].Value = true;
+                Row(f, idsAndPayments[i]).Cells[16].Value = true;
             }
             Key(f, Keys.F3);
             return f;
@@ -214,18 +218,34 @@ namespace AYURVEDA.Tests
         [Fact]
         public void O6_ALaterBillRefusesTheDateButTheSameDayIsAllowed()
         {
-            Reset();
+            Reset("SMSSEND=Y");
             Products();
-            Order("AB1", "RAM");
+            Order("AB1", "RAM", barcode: "EV1IN");
             Sql("insert into TELRONO_BILL (BILLNO,BILLDATE,ORDERID,STATUS,SESSION,SUBFIRM,FIRM) values ('B0',CURRENT_DATE + 1,'X','COMPLETED','2026-2027','SHOP A','AYUR HEALTH')");
             Bill("AB1", "1120");
-            Assert.Equal("OOPS....YOU CAN'T GENERATE BILL ON THESE DATE...", Messages[0]);
+            Assert.Equal(new[] { "OOPS....YOU CAN'T GENERATE BILL ON THESE DATE..." }, Messages);
             Assert.Equal("1", Cell("select count(*) from TELRONO_BILL"));
+            Assert.Empty(Gateway());
             Sql("update TELRONO_BILL set BILLDATE=CURRENT_DATE");
             Messages.Clear();
             Bill("AB1", "1120");
             Assert.Equal("2", Cell("select count(*) from TELRONO_BILL"));
+            Assert.Single(Gateway());
             Assert.Equal(new[] { "ORDER STATUS UPDATED SUCCESSFULLY" }, Messages);
+        }
+
+        [Fact]
+        public void O6_AFailedBillLeavesTheOrderUnbilled()
+        {
+            Reset();
+            Products();
+            Order("AB1", "RAM");
+            Order("AB2", "SITA");
+            Bill("AB1", ".", "AB2", "1120");
+            Assert.Equal("1", Cell("select count(*) from TELRONO_BILL"));
+            Assert.Equal("N Y", string.Join(" ", Sql("select BILLGEN from TELRONO_ORDER order by OrderId").Rows.Cast<System.Data.DataRow>().Select(r => r[0])));
+            Assert.Equal(2, Messages.Count);
+            Assert.Equal("ORDER STATUS UPDATED SUCCESSFULLY", Messages[1]);
         }
 
         [Fact]

@@ -137,13 +137,19 @@ namespace AYURVEDA.Tests
             Assert.Equal("WRONG BILL", tip.ToolTipTitle);
 
             Lines(f, "B1");
+            box.Text = "B3";
+            Field<Button>(f, "btnVOIDBILL").PerformClick();
+            Assert.Equal("CANCELED", Sql("select STATUS from TELRONO_BILL where BILLNO='B3'").Rows[0][0]);
+            Assert.Equal("N CANCELED|Y COMPLETED", string.Join("|", Sql("select BILLGEN || ' ' || BILLSTATUS from TELRONO_ORDER where OrderId in ('AB4','AB1') order by OrderId desc").Rows.Cast<System.Data.DataRow>().Select(r => r[0])));
+
+            Lines(f, "B1");
             Answer = DialogResult.No;
             Field<Button>(f, "btnVOIDBILL").PerformClick();
             Assert.Equal("0", Sql("select count(*) from TELRONO_BILL where STATUS='CANCELED' and BILLNO='B1'").Rows[0][0].ToString());
             Answer = DialogResult.Yes;
             Field<Button>(f, "btnVOIDBILL").PerformClick();
             Assert.Equal(new[] { "CANCELED", "CANCELED" }, Sql("select STATUS from TELRONO_BILL where BILLNO='B1'").Rows.Cast<System.Data.DataRow>().Select(r => r[0]));
-            Assert.Equal("N CANCELED|N CANCELED|Y COMPLETED", string.Join("|", Sql("select BILLGEN || ' ' || BILLSTATUS from TELRONO_ORDER where OrderId in ('AB1','AB2','AB4') order by OrderId").Rows.Cast<System.Data.DataRow>().Select(r => r[0])));
+            Assert.Equal("N CANCELED|N CANCELED|Y COMPLETED", string.Join("|", Sql("select BILLGEN || ' ' || BILLSTATUS from TELRONO_ORDER where OrderId in ('AB1','AB2','AB5') order by OrderId").Rows.Cast<System.Data.DataRow>().Select(r => r[0])));
             Assert.Empty(Bills(f));
         }
 
