@@ -42,7 +42,7 @@ namespace AYURVEDA
         DataTable dt;
         bool hasmd;
 
-        string[] gcmdig, hcig;
+        string[] mdigitems, hccitems;
         TextBox tb;
         String data;
 
@@ -63,11 +63,11 @@ namespace AYURVEDA
         string taxtype, valuetype, subvalue1;
         double vat, vat1, vat2, rate, total, cessper, cessamt, discount1, discount3, roundtax, roundvalue;
         double value, values, round, round1;
-        double caldiscount, calVAT1, round2, round3, calVAT2, gettt, nontax, calTaxAmt, calVAT;
+        double caldiscount, calVAT1, round2, round3, calVAT2, discountedtotal, nontax, calTaxAmt, calVAT;
         int i, j, k, l;
 
         /// <summary>
-        /// mdig and hcc are raw ini lists; gcmdig and hcig hold their split forms.
+        /// mdig and hcc are raw ini lists; mdigitems and hccitems hold their split forms.
         /// </summary>
         string organization = "", billgen="N", billstatus = "COMPLETED", billno = "", mdig, hce="N", hcc, path="", comppath="", seriesprefix = "";
         /// <summary>
@@ -116,8 +116,8 @@ namespace AYURVEDA
                 wappimgurl = (MyIni.IniReadValue("SP", "WAPPIMGURL"));
 
                 // Both lists are comma-split with no trimming.
-                gcmdig = mdig.Split(',');
-                hcig = hcc.Split(',');
+                mdigitems = mdig.Split(',');
+                hccitems = hcc.Split(',');
 
                 // The firm list is filled first so the Text set below can select a matching entry;
                 // the organization with User_Level 'T' is the default sub-firm.
@@ -138,9 +138,9 @@ namespace AYURVEDA
                 {
                     // Each HC entry must be a column index from 0 to 20; a blank or non-numeric
                     // entry throws and aborts the rest of Load.
-                    for (int i = 0; i < hcig.Length; i++)
+                    for (int i = 0; i < hccitems.Length; i++)
                     {
-                        dgvCOSTATUS.Columns[(Convert.ToInt32(hcig[i]))].Visible = false;
+                        dgvCOSTATUS.Columns[(Convert.ToInt32(hccitems[i]))].Visible = false;
                     }
                 }
 
@@ -166,8 +166,8 @@ namespace AYURVEDA
                 // Close; a NULL output becomes "".
                 defmsgtype = cmd.Parameters["@DEFMSGTYPE"].Value.ToString();
 
-                String sqlPRO = "select RoundOffTax,RoundOffValue,Tax_Type,Value_Type from TELRONO_ROUNDOFF";
-                da = new SqlDataAdapter(sqlPRO, con);
+                String sqlROUNDOFF = "select RoundOffTax,RoundOffValue,Tax_Type,Value_Type from TELRONO_ROUNDOFF";
+                da = new SqlDataAdapter(sqlROUNDOFF, con);
                 ds = new DataSet();
                 da.Fill(ds, "TELRONO_ROUNDOFF");
                 if (ds.Tables["TELRONO_ROUNDOFF"].Rows.Count > 0)
@@ -1069,14 +1069,14 @@ namespace AYURVEDA
         private void dgvCOSTATUS_EditingControlShowing(object sender, DataGridViewEditingControlShowingEventArgs e)
         {
            
-                e.Control.KeyPress -= new KeyPressEventHandler(Column1_KeyPress);
+                e.Control.KeyPress -= new KeyPressEventHandler(PAYMENT_KeyPress);
 
                 if (dgvCOSTATUS.CurrentCell.ColumnIndex == 11) //Desired Column
                 {
                     tb = e.Control as TextBox;
                     if (tb != null)
                     {
-                        tb.KeyPress += new KeyPressEventHandler(Column1_KeyPress);
+                        tb.KeyPress += new KeyPressEventHandler(PAYMENT_KeyPress);
                     }
                 }
         }
@@ -1084,7 +1084,7 @@ namespace AYURVEDA
         /// <summary>
         /// Allows digits, control keys and one dot: "12.5" is accepted and a second "." is dropped.
         /// </summary>
-        private void Column1_KeyPress(object sender, KeyPressEventArgs e)
+        private void PAYMENT_KeyPress(object sender, KeyPressEventArgs e)
         {
             if (e.KeyChar == '.')
             {
@@ -1251,7 +1251,7 @@ namespace AYURVEDA
                 }
                 else
                 {
-                    hasmd = gcmdig.Contains(shortname);
+                    hasmd = mdigitems.Contains(shortname);
                     if (hasmd == false)
                     {
                         taxcode = deftax;
@@ -1316,8 +1316,8 @@ namespace AYURVEDA
                 }
                 // currtaxcode is the value GETCALCULATE writes to TAXCODE.
                 currtaxcode = taxcode;
-                String sqlpro1 = "select TaxOn from TELRONO_TAXSTRUCTURE where Tax_Structure_Code=@TAXCODE";
-                da = new SqlDataAdapter(sqlpro1, con);
+                String sqlTXN = "select TaxOn from TELRONO_TAXSTRUCTURE where Tax_Structure_Code=@TAXCODE";
+                da = new SqlDataAdapter(sqlTXN, con);
                 da.SelectCommand.Parameters.AddWithValue("@TAXCODE", taxcode);
                 dsTXN = new DataSet();
                 da.Fill(dsTXN, "TELRONO_TAXSTRUCTURE");
@@ -1330,8 +1330,8 @@ namespace AYURVEDA
                     // of "0" or blank gives vat 0 and leaves those fields as they were.
                     if (taxon == "On Tax")
                     {
-                        String sqlpro2 = "select Tax_Serial_No from TELRONO_TAXSTRUCTURE where Tax_Structure_Code=@TAXCODE";
-                        da = new SqlDataAdapter(sqlpro2, con);
+                        String sqlTSN = "select Tax_Serial_No from TELRONO_TAXSTRUCTURE where Tax_Structure_Code=@TAXCODE";
+                        da = new SqlDataAdapter(sqlTSN, con);
                         da.SelectCommand.Parameters.AddWithValue("@TAXCODE", taxcode);
                         dsTSN = new DataSet();
                         da.Fill(dsTSN, "TELRONO_TAXSTRUCTURE");
@@ -1339,8 +1339,8 @@ namespace AYURVEDA
                         tsn = dsTSN.Tables["TELRONO_TAXSTRUCTURE"].Rows[0]["Tax_Serial_No"].ToString();
                         if (tsn != "0" && !String.IsNullOrEmpty(tsn))
                         {
-                            String sqlpro4 = "select Status,Factor,STax,TaxOn,Cummulative_Type,Tax_Type from TELRONO_TAXSTRUCTURE where S_No=@SNO";
-                            da = new SqlDataAdapter(sqlpro4, con);
+                            String sqlETAX = "select Status,Factor,STax,TaxOn,Cummulative_Type,Tax_Type from TELRONO_TAXSTRUCTURE where S_No=@SNO";
+                            da = new SqlDataAdapter(sqlETAX, con);
                             da.SelectCommand.Parameters.AddWithValue("@SNO", tsn);
                             dsETAX = new DataSet();
                             da.Fill(dsETAX, "TELRONO_TAXSTRUCTURE");
@@ -1350,14 +1350,14 @@ namespace AYURVEDA
                                 stax = dsETAX.Tables["TELRONO_TAXSTRUCTURE"].Rows[0]["STax"].ToString();
                                 cumtype = dsETAX.Tables["TELRONO_TAXSTRUCTURE"].Rows[0]["Cummulative_Type"].ToString();
                                 Structaxtype = dsETAX.Tables["TELRONO_TAXSTRUCTURE"].Rows[0]["Tax_Type"].ToString();
-                                string sat = dsETAX.Tables["TELRONO_TAXSTRUCTURE"].Rows[0]["Factor"].ToString();
-                                if (String.IsNullOrEmpty(sat))
+                                string factor = dsETAX.Tables["TELRONO_TAXSTRUCTURE"].Rows[0]["Factor"].ToString();
+                                if (String.IsNullOrEmpty(factor))
                                 {
                                     vat1 = 0;
                                 }
                                 else
                                 {
-                                    vat1 = Convert.ToDouble(sat);
+                                    vat1 = Convert.ToDouble(factor);
                                 }
                             }
                             else
@@ -1368,8 +1368,8 @@ namespace AYURVEDA
                                 Structaxtype = "N-NonTaxable";
                             }
 
-                            String sqlpro3 = "select Factor,TaxOn,STax,Cummulative_Type,Tax_Type,Tax_Code,TaxOnDiscount from TELRONO_TAXSTRUCTURE where Tax_Structure_Code=@TAXCODE";
-                            da = new SqlDataAdapter(sqlpro3, con);
+                            String sqlFACTOR1 = "select Factor,TaxOn,STax,Cummulative_Type,Tax_Type,Tax_Code,TaxOnDiscount from TELRONO_TAXSTRUCTURE where Tax_Structure_Code=@TAXCODE";
+                            da = new SqlDataAdapter(sqlFACTOR1, con);
                             da.SelectCommand.Parameters.AddWithValue("@TAXCODE", taxcode);
                             dsFACTOR1 = new DataSet();
                             da.Fill(dsFACTOR1, "TELRONO_TAXSTRUCTURE");
@@ -1380,14 +1380,14 @@ namespace AYURVEDA
                                 cumtype1 = dsFACTOR1.Tables["TELRONO_TAXSTRUCTURE"].Rows[0]["Cummulative_Type"].ToString();
                                 Structaxtype1 = dsFACTOR1.Tables["TELRONO_TAXSTRUCTURE"].Rows[0]["Tax_Type"].ToString();
                                 taxod = dsFACTOR1.Tables["TELRONO_TAXSTRUCTURE"].Rows[0]["TaxOnDiscount"].ToString();
-                                string ss = dsFACTOR1.Tables["TELRONO_TAXSTRUCTURE"].Rows[0]["Factor"].ToString();
-                                if (String.IsNullOrEmpty(ss))
+                                string factor = dsFACTOR1.Tables["TELRONO_TAXSTRUCTURE"].Rows[0]["Factor"].ToString();
+                                if (String.IsNullOrEmpty(factor))
                                 {
                                     vat2 = 0;
                                 }
                                 else
                                 {
-                                    vat2 = Convert.ToDouble(ss);
+                                    vat2 = Convert.ToDouble(factor);
                                 }
                             }
                             vat = vat1 + vat2;
@@ -1401,8 +1401,8 @@ namespace AYURVEDA
                     {
                         // Any other TaxOn: one Factor is the whole rate. vat1 and vat2 stay 0, so
                         // SGST and CGST are stored as 0 and GST alone carries the tax.
-                        String sqlpro5 = "select Factor,TaxOn,STax,Cummulative_Type,Tax_Type from TELRONO_TAXSTRUCTURE where Tax_Structure_Code=@TAXCODE";
-                        da = new SqlDataAdapter(sqlpro5, con);
+                        String sqlFACTOR2 = "select Factor,TaxOn,STax,Cummulative_Type,Tax_Type from TELRONO_TAXSTRUCTURE where Tax_Structure_Code=@TAXCODE";
+                        da = new SqlDataAdapter(sqlFACTOR2, con);
                         da.SelectCommand.Parameters.AddWithValue("@TAXCODE", taxcode);
                         dsFACTOR2 = new DataSet();
                         da.Fill(dsFACTOR2, "TELRONO_TAXSTRUCTURE");
@@ -1412,14 +1412,14 @@ namespace AYURVEDA
                             stax = dsFACTOR2.Tables["TELRONO_TAXSTRUCTURE"].Rows[0]["STax"].ToString();
                             cumtype = dsFACTOR2.Tables["TELRONO_TAXSTRUCTURE"].Rows[0]["Cummulative_Type"].ToString();
                             Structaxtype = dsFACTOR2.Tables["TELRONO_TAXSTRUCTURE"].Rows[0]["Tax_Type"].ToString();
-                            string sn = dsFACTOR2.Tables["TELRONO_TAXSTRUCTURE"].Rows[0]["Factor"].ToString();
-                            if (String.IsNullOrEmpty(sn))
+                            string factor = dsFACTOR2.Tables["TELRONO_TAXSTRUCTURE"].Rows[0]["Factor"].ToString();
+                            if (String.IsNullOrEmpty(factor))
                             {
                                 vat = 0;
                             }
                             else
                             {
-                                vat = Convert.ToDouble(sn);
+                                vat = Convert.ToDouble(factor);
                             }
                         }
                         else
@@ -1465,7 +1465,7 @@ namespace AYURVEDA
                 // total is the single entered price; quantity is stored on the bill row but not
                 // multiplied in. Example: PAYMENT 500 with a Time of 2 gives a total of 500.
                 total = (Convert.ToDouble(rate));
-                gettt = 0;
+                discountedtotal = 0;
                 calTaxAmt = 0;
                 nontax = 0;
                 calVAT = 0;
@@ -1514,8 +1514,8 @@ namespace AYURVEDA
                         }
                         if (stax == "Inclusive")
                         {
-                            gettt = total - caldiscount;
-                            calTaxAmt = ((gettt / (100 + vat + cessper)) * 100);
+                            discountedtotal = total - caldiscount;
+                            calTaxAmt = ((discountedtotal / (100 + vat + cessper)) * 100);
                             calVAT = (calTaxAmt * vat / 100);
                             cessamt = calTaxAmt * cessper / 100;
                         }
@@ -1557,8 +1557,8 @@ namespace AYURVEDA
                             }
                             if (stax == "Inclusive")
                             {
-                                gettt = total - caldiscount;
-                                calTaxAmt = ((gettt / (100 + vat + cessper)) * 100);
+                                discountedtotal = total - caldiscount;
+                                calTaxAmt = ((discountedtotal / (100 + vat + cessper)) * 100);
                                 calVAT1 = (calTaxAmt * vat1 / 100);
                                 calVAT2 = (calTaxAmt * vat2 / 100);
                                 // In this branch the taxable amount is rebuilt as the rounded
@@ -1567,7 +1567,7 @@ namespace AYURVEDA
                                 // gross of 1000: 1000 / 118 * 100 = 847.4576, each half 76.2712
                                 // rounds to 76.27, and taxable becomes 1000 - 152.54 = 847.46. The
                                 // cess on the next lines is then taken from this rebuilt figure.
-                                calTaxAmt = Math.Round(gettt, 2, MidpointRounding.ToEven) - (Math.Round(calVAT1, 2, MidpointRounding.ToEven) + Math.Round(calVAT2, 2, MidpointRounding.ToEven));
+                                calTaxAmt = Math.Round(discountedtotal, 2, MidpointRounding.ToEven) - (Math.Round(calVAT1, 2, MidpointRounding.ToEven) + Math.Round(calVAT2, 2, MidpointRounding.ToEven));
                                 calVAT = Math.Round(calVAT1, 2, MidpointRounding.ToEven) + Math.Round(calVAT2, 2, MidpointRounding.ToEven);
                                 cessamt = (calTaxAmt * cessper / 100);
                             }
@@ -2522,9 +2522,9 @@ namespace AYURVEDA
                     }
                 }
             }
-            catch (Exception jk)
+            catch (Exception ex)
             {
-                MessageBox.Show(jk.Message);
+                MessageBox.Show(ex.Message);
             }
         }
 

@@ -221,8 +221,8 @@ namespace AYURVEDA
                 // The grid is cleared first, so a failed query leaves it empty rather than still
                 // showing the previous bill.
                 dgvBILL.DataSource = null;               
-                string fillSP = "select PATEINTID,ORDERID,PRICE,QUANTITY,STATUS from TELRONO_BILL where BILLNO=@BILLNO and BILLDATE=@BILLDATE and SESSION=@SESSION and SUBFIRM=@SUBFIRM and FIRM=@FIRM";
-                da = new System.Data.SqlClient.SqlDataAdapter(fillSP, con);
+                string billLINES = "select PATEINTID,ORDERID,PRICE,QUANTITY,STATUS from TELRONO_BILL where BILLNO=@BILLNO and BILLDATE=@BILLDATE and SESSION=@SESSION and SUBFIRM=@SUBFIRM and FIRM=@FIRM";
+                da = new System.Data.SqlClient.SqlDataAdapter(billLINES, con);
                 da.SelectCommand.Parameters.AddWithValue("@BILLNO", cmbBILLNO.Text.Trim());
                 da.SelectCommand.Parameters.AddWithValue("@BILLDATE", Convert.ToDateTime(dateSELECT.Text));
                 da.SelectCommand.Parameters.AddWithValue("@SESSION", session);
@@ -343,30 +343,30 @@ namespace AYURVEDA
                 // When the bill has no rows, nothing is printed and no message is shown.
                 if (dt.Rows.Count > 0)
                 {                    
-                    CrystalDecisions.CrystalReports.Engine.ReportDocument ReportDocument = new CrystalDecisions.CrystalReports.Engine.ReportDocument();
+                    CrystalDecisions.CrystalReports.Engine.ReportDocument cryRpt = new CrystalDecisions.CrystalReports.Engine.ReportDocument();
                     try
                     {
                         // The report's fields must match the columns selected above. It must also
                         // define the Header, BILLHEADER, BILLFOOTER and SNO parameters.
-                        ReportDocument.Load(@"C:\AYURVEDAREPORTS\GA1.rpt");
-                        ReportDocument.SetDataSource(dt);                      
-                        ReportDocument.SetParameterValue("Header", cmbFIRM.Text.Trim());
-                        ReportDocument.SetParameterValue("BILLHEADER", bheader);
-                        ReportDocument.SetParameterValue("BILLFOOTER", bfooter);
-                        ReportDocument.SetParameterValue("SNO", sno);
+                        cryRpt.Load(@"C:\AYURVEDAREPORTS\GA1.rpt");
+                        cryRpt.SetDataSource(dt);                      
+                        cryRpt.SetParameterValue("Header", cmbFIRM.Text.Trim());
+                        cryRpt.SetParameterValue("BILLHEADER", bheader);
+                        cryRpt.SetParameterValue("BILLFOOTER", bfooter);
+                        cryRpt.SetParameterValue("SNO", sno);
                         // A new PrintDocument's settings name the system default printer, so the bill
                         // goes there.
                         System.Drawing.Printing.PrintDocument pd = new System.Drawing.Printing.PrintDocument();
-                        ReportDocument.PrintOptions.PrinterName = pd.PrinterSettings.PrinterName;
+                        cryRpt.PrintOptions.PrinterName = pd.PrinterSettings.PrinterName;
                         // This prints one collated copy, and start and end page 0 mean all pages.
-                        ReportDocument.PrintToPrinter(1, true, 0, 0);
+                        cryRpt.PrintToPrinter(1, true, 0, 0);
                     }
                     finally
                     {
                         // The report is closed and disposed after each print, a failed one too,
                         // so the loaded file is released.
-                        ReportDocument.Close();
-                        ReportDocument.Dispose();
+                        cryRpt.Close();
+                        cryRpt.Dispose();
                     }
                 }
             }

@@ -78,14 +78,14 @@ namespace AYURVEDA.REPORT
                 dt = new DataTable();
                 da.Fill(dt);
 
-                CrystalDecisions.CrystalReports.Engine.ReportDocument ReportDocument = new CrystalDecisions.CrystalReports.Engine.ReportDocument();
-                ReportDocument.Load(@"C:\AYURVEDAREPORTS\GA1.rpt");
-                ReportDocument.SetDataSource(dt);
-                ReportDocument.SetParameterValue("Header", subfirm);
-                ReportDocument.SetParameterValue("BILLHEADER", bheader);
-                ReportDocument.SetParameterValue("BILLFOOTER", bfooter);
-                ReportDocument.SetParameterValue("SNO", "DEVELOPED BY TELRONO - 0000000000");
-                crystalReportViewer1.ReportSource = ReportDocument;
+                CrystalDecisions.CrystalReports.Engine.ReportDocument cryRpt = new CrystalDecisions.CrystalReports.Engine.ReportDocument();
+                cryRpt.Load(@"C:\AYURVEDAREPORTS\GA1.rpt");
+                cryRpt.SetDataSource(dt);
+                cryRpt.SetParameterValue("Header", subfirm);
+                cryRpt.SetParameterValue("BILLHEADER", bheader);
+                cryRpt.SetParameterValue("BILLFOOTER", bfooter);
+                cryRpt.SetParameterValue("SNO", "DEVELOPED BY TELRONO - 0000000000");
+                crystalReportViewer1.ReportSource = cryRpt;
             }
             catch (System.Data.SqlClient.SqlException ex)
             {
