@@ -106,14 +106,14 @@ namespace AYURVEDA
                 mdig = MyIni.IniReadValue("SP", "MDG");
                 hce = MyIni.IniReadValue("SP", "HCE");
                 hcc = MyIni.IniReadValue("SP", "HC");
-                path = (MyIni.IniReadValue("SP", "VPPPATH"));
-                comppath = (MyIni.IniReadValue("SP", "COMPPATH"));
-                vppbtn = (MyIni.IniReadValue("SP", "VPP"));
-                loctext = (MyIni.IniReadValue("SP", "LOCTEXT"));
-                tradetext = (MyIni.IniReadValue("SP", "TRADETEXT"));
-                queryno = (MyIni.IniReadValue("SP", "QUERYNO"));
-                website = (MyIni.IniReadValue("SP", "WEBSITE"));
-                wappimgurl = (MyIni.IniReadValue("SP", "WAPPIMGURL"));
+                path = MyIni.IniReadValue("SP", "VPPPATH");
+                comppath = MyIni.IniReadValue("SP", "COMPPATH");
+                vppbtn = MyIni.IniReadValue("SP", "VPP");
+                loctext = MyIni.IniReadValue("SP", "LOCTEXT");
+                tradetext = MyIni.IniReadValue("SP", "TRADETEXT");
+                queryno = MyIni.IniReadValue("SP", "QUERYNO");
+                website = MyIni.IniReadValue("SP", "WEBSITE");
+                wappimgurl = MyIni.IniReadValue("SP", "WAPPIMGURL");
 
                 // Both lists are comma-split with no trimming.
                 mdigitems = mdig.Split(',');
@@ -140,7 +140,7 @@ namespace AYURVEDA
                     // entry throws and aborts the rest of Load.
                     for (int i = 0; i < hccitems.Length; i++)
                     {
-                        dgvCOSTATUS.Columns[(Convert.ToInt32(hccitems[i]))].Visible = false;
+                        dgvCOSTATUS.Columns[Convert.ToInt32(hccitems[i])].Visible = false;
                     }
                 }
 
@@ -821,8 +821,6 @@ namespace AYURVEDA
                 {
                     for (i = 0; i < dgvCOSTATUS.Rows.Count; i++)
                     {
-                        DataGridViewCheckBoxCell chkSMS = (DataGridViewCheckBoxCell)this.dgvCOSTATUS.Rows[i].Cells[16];
-
                         if (Convert.ToBoolean(dgvCOSTATUS.Rows[i].Cells[16].Value))
                         {
                             if (dgvCOSTATUS.Rows[i].Cells[15].FormattedValue.ToString().Equals("CONFIRM") && !String.IsNullOrEmpty(dgvCOSTATUS.Rows[i].Cells[10].FormattedValue.ToString()))
@@ -1464,7 +1462,7 @@ namespace AYURVEDA
                 rate = Convert.ToDouble(pmt);
                 // total is the single entered price; quantity is stored on the bill row but not
                 // multiplied in. Example: PAYMENT 500 with a Time of 2 gives a total of 500.
-                total = (Convert.ToDouble(rate));
+                total = rate;
                 discountedtotal = 0;
                 calTaxAmt = 0;
                 nontax = 0;
@@ -1589,7 +1587,6 @@ namespace AYURVEDA
                     value = total - caldiscount + calVAT + cessamt;
                     subvalue1 = value.ToString("0.00");
                 }
-                Convert.ToDouble(subvalue1);
 
                 // T-Taxable keeps the base in TAXABLEAMT. N-NonTaxable moves it to NONTAXAMT and
                 // zeroes TAXABLEAMT. Any other Tax_Type keeps the base as taxable with NONTAXAMT
@@ -1697,7 +1694,6 @@ namespace AYURVEDA
                     // as it runs, so rows handled before an exception stay written.
                     for (i = 0; i < dgvCOSTATUS.Rows.Count; i++)
                     {
-                        DataGridViewCheckBoxCell chkBILL = (DataGridViewCheckBoxCell)this.dgvCOSTATUS.Rows[i].Cells[17];
                         // A row is billed only with a non-empty PAYMENT, BILL ticked and status
                         // CONFIRM. State comes from column 5 and the price from column 11. BILLGEN
                         // "Y" then locks the BILL box on the next click (see
@@ -1749,8 +1745,6 @@ namespace AYURVEDA
                     {
                         for (i = 0; i < dgvCOSTATUS.Rows.Count; i++)
                         {
-                            DataGridViewCheckBoxCell chkSMS = (DataGridViewCheckBoxCell)this.dgvCOSTATUS.Rows[i].Cells[16];
-
                             if (Convert.ToBoolean(dgvCOSTATUS.Rows[i].Cells[16].Value))
                             {
                                 if (dgvCOSTATUS.Rows[i].Cells[15].FormattedValue.ToString().Equals("CONFIRM") && !String.IsNullOrEmpty(dgvCOSTATUS.Rows[i].Cells[10].FormattedValue.ToString()))
@@ -1803,7 +1797,6 @@ namespace AYURVEDA
                 dt = new DataTable();
                 for (i = 0; i < dgvCOSTATUS.Rows.Count; i++)
                 {
-                    DataGridViewCheckBoxCell chkVPP = (DataGridViewCheckBoxCell)this.dgvCOSTATUS.Rows[i].Cells[18];
                     if (Convert.ToBoolean(dgvCOSTATUS.Rows[i].Cells[18].Value))
                     {
                         string strQuery = "SELECT TELRONO_PATEINT.PinCode, TELRONO_PATEINT.District, TELRONO_PATEINT.Post, TELRONO_PATEINT.Tehsil, TELRONO_PATEINT.State,TELRONO_ORDER.PinCode as POPinCode, TELRONO_ORDER.District as PODistrict, TELRONO_ORDER.Post as POPost, TELRONO_ORDER.Tehsil as POTehsil, TELRONO_ORDER.State as POState,TELRONO_ORDER.Amount,TELRONO_ORDER.Payment,TELRONO_ORDER.Barcode FROM TELRONO_ORDER INNER JOIN TELRONO_PATEINT ON TELRONO_ORDER.PateintId=TELRONO_PATEINT.PateintId where TELRONO_ORDER.OrderId=@OID";
@@ -1858,7 +1851,6 @@ namespace AYURVEDA
                 dt = new DataTable();
                 for (i = 0; i < dgvCOSTATUS.Rows.Count; i++)
                 {
-                    DataGridViewCheckBoxCell chkVPP = (DataGridViewCheckBoxCell)this.dgvCOSTATUS.Rows[i].Cells[18];
                     if (Convert.ToBoolean(dgvCOSTATUS.Rows[i].Cells[18].Value))
                     {
                         string strQuery = "SELECT TELRONO_PATEINT.PinCode, TELRONO_PATEINT.District, TELRONO_PATEINT.Post, TELRONO_PATEINT.Tehsil, TELRONO_PATEINT.State,TELRONO_ORDER.PinCode as POPinCode, TELRONO_ORDER.District as PODistrict, TELRONO_ORDER.Post as POPost, TELRONO_ORDER.Tehsil as POTehsil, TELRONO_ORDER.State as POState,TELRONO_ORDER.Amount,TELRONO_ORDER.Payment,TELRONO_ORDER.Barcode FROM TELRONO_ORDER INNER JOIN TELRONO_PATEINT ON TELRONO_ORDER.PateintId=TELRONO_PATEINT.PateintId where TELRONO_ORDER.OrderId=@OID";
@@ -1921,7 +1913,6 @@ namespace AYURVEDA
                 dt = new DataTable();
                 for (i = 0; i < dgvCOSTATUS.Rows.Count; i++)
                 {
-                    DataGridViewCheckBoxCell chkVPP = (DataGridViewCheckBoxCell)this.dgvCOSTATUS.Rows[i].Cells[18];
                     if (Convert.ToBoolean(dgvCOSTATUS.Rows[i].Cells[18].Value))
                     {
                         string strQuery = "SELECT TELRONO_PATEINT.PinCode, TELRONO_PATEINT.District, TELRONO_PATEINT.Post, TELRONO_PATEINT.Tehsil, TELRONO_PATEINT.State,TELRONO_ORDER.PinCode as POPinCode, TELRONO_ORDER.District as PODistrict, TELRONO_ORDER.Post as POPost, TELRONO_ORDER.Tehsil as POTehsil, TELRONO_ORDER.State as POState,TELRONO_ORDER.Amount,TELRONO_ORDER.Payment,TELRONO_ORDER.Barcode FROM TELRONO_ORDER INNER JOIN TELRONO_PATEINT ON TELRONO_ORDER.PateintId=TELRONO_PATEINT.PateintId where TELRONO_ORDER.OrderId=@OID";
@@ -2039,7 +2030,6 @@ namespace AYURVEDA
 
                 for (k = 0; k < dgvCOSTATUS.Rows.Count; k++)
                 {
-                    DataGridViewCheckBoxCell chkVPPD = (DataGridViewCheckBoxCell)this.dgvCOSTATUS.Rows[k].Cells[18];
                     if (Convert.ToBoolean(dgvCOSTATUS.Rows[k].Cells[18].Value))
                     {
                         string strQuery = "SELECT TELRONO_ORDER.OrderId, TELRONO_ORDER.BookedDate, TELRONO_PATEINT.PateintName, TELRONO_ORDER.PinCode, TELRONO_ORDER.Post, TELRONO_ORDER.District, TELRONO_ORDER.State,TELRONO_ORDER.Amount,TELRONO_ORDER.Barcode FROM TELRONO_ORDER INNER JOIN TELRONO_PATEINT ON TELRONO_ORDER.PateintId=TELRONO_PATEINT.PateintId where TELRONO_ORDER.OrderId=@OID";
@@ -2293,7 +2283,6 @@ namespace AYURVEDA
                 dt = new DataTable();
                 for (i = 0; i < dgvCOSTATUS.Rows.Count; i++)
                 {
-                    DataGridViewCheckBoxCell chkVPP = (DataGridViewCheckBoxCell)this.dgvCOSTATUS.Rows[i].Cells[19];
                     if (Convert.ToBoolean(dgvCOSTATUS.Rows[i].Cells[19].Value))
                     {
                         string strQuery = "SELECT TELRONO_PATEINT.PinCode, TELRONO_PATEINT.District, TELRONO_PATEINT.Post, TELRONO_PATEINT.Tehsil, TELRONO_PATEINT.State,TELRONO_ORDER.PinCode as POPinCode, TELRONO_ORDER.District as PODistrict, TELRONO_ORDER.Post as POPost, TELRONO_ORDER.Tehsil as POTehsil, TELRONO_ORDER.State as POState,TELRONO_ORDER.Amount,TELRONO_ORDER.Payment,TELRONO_ORDER.Barcode FROM TELRONO_ORDER INNER JOIN TELRONO_PATEINT ON TELRONO_ORDER.PateintId=TELRONO_PATEINT.PateintId where TELRONO_ORDER.OrderId=@OID";
@@ -2397,7 +2386,6 @@ namespace AYURVEDA
 
                 for (k = 0; k < dgvCOSTATUS.Rows.Count; k++)
                 {
-                    DataGridViewCheckBoxCell chkVPPD = (DataGridViewCheckBoxCell)this.dgvCOSTATUS.Rows[k].Cells[19];
                     if (Convert.ToBoolean(dgvCOSTATUS.Rows[k].Cells[19].Value))
                     {
                         string strQuery = "SELECT TELRONO_ORDER.OrderId, TELRONO_PATEINT.PateintName,TELRONO_ORDER.Address+' '+TELRONO_ORDER.Address2 as Address, TELRONO_ORDER.PinCode, TELRONO_ORDER.Post, TELRONO_ORDER.District, TELRONO_ORDER.State,TELRONO_ORDER.Medicine+' '+TELRONO_ORDER.ORDERNOTE as Medicine,TELRONO_ORDER.Amount,TELRONO_PATEINT.MobileNo,TELRONO_ORDER.BookedDate,TELRONO_ORDER.Barcode,TELRONO_ORDER.Payment,TELRONO_ORDER.CRemark,TELRONO_ORDER.PAYMENTTYPE,TELRONO_ORDER.POSTBY,TELRONO_ORDER.BookedStatus,TELRONO_ORDER.BILLGEN FROM TELRONO_ORDER INNER JOIN TELRONO_PATEINT ON TELRONO_ORDER.PateintId=TELRONO_PATEINT.PateintId where TELRONO_ORDER.OrderId=@OID";
