@@ -9,7 +9,7 @@ namespace AYURVEDA.Tests
     public class LoginTests : ScreenTest
     {
         [Fact]
-        public void L1_SignInFillsTheLabelsAndOpensBothScreensAsOwner()
+        public void SignInFillsTheLabelsAndOpensBothScreensAsOwner()
         {
             Reset();
             var login = SignIn();
@@ -26,7 +26,7 @@ namespace AYURVEDA.Tests
         }
 
         [Fact]
-        public void L1_EmptyFieldOrWrongPasswordIsRefused()
+        public void EmptyFieldOrWrongPasswordIsRefused()
         {
             Reset();
             var empty = SignIn(password: "");

@@ -23,7 +23,7 @@ namespace AYURVEDA.Tests
         static string Cell(string sql, params object[] args) => Sql(sql, args).Rows[0][0].ToString();
 
         [Fact]
-        public void O1_OpenAddsColumnsHidesHcShowsVppAndReadsTheDefaults()
+        public void OpenAddsColumnsHidesHcShowsVppAndReadsTheDefaults()
         {
             Reset("HCE=Y", "HC=2,3", "VPP=Y");
             var f = Screen();
@@ -42,7 +42,7 @@ namespace AYURVEDA.Tests
         }
 
         [Fact]
-        public void O2_ResetAndFilterListByStatusAndDatesInOrderIdOrder()
+        public void ResetAndFilterListByStatusAndDatesInOrderIdOrder()
         {
             Reset();
             Order("AB10", "RAM");
@@ -66,7 +66,7 @@ namespace AYURVEDA.Tests
         }
 
         [Fact]
-        public void O3_OkFiltersByStatusPostByAndDates()
+        public void OkFiltersByStatusPostByAndDates()
         {
             Reset();
             Order("AB1", "RAM", post: "SPEED POST");
@@ -82,7 +82,7 @@ namespace AYURVEDA.Tests
         }
 
         [Fact]
-        public void O4_SearchMatchesOrderBarcodePatientMobileAndPin()
+        public void SearchMatchesOrderBarcodePatientMobileAndPin()
         {
             Reset();
             Order("AB1", "RAM", barcode: "EV111IN");
@@ -103,7 +103,7 @@ namespace AYURVEDA.Tests
         }
 
         [Fact]
-        public void O5_UpdateSavesEveryRowAndSendsTheTickedSms()
+        public void UpdateSavesEveryRowAndSendsTheTickedSms()
         {
             Reset("SMSSEND=Y");
             Order("AB1", "RAM");
@@ -163,7 +163,7 @@ namespace AYURVEDA.Tests
             string.Join(" ", Sql("select BILLNO,TAXCODE,TAX,TAXABLEAMT,GST,SGST,SGST_VAL,CGST,CGST_VAL,PRODUCTNAME,STATUS,SUBFIRM,FIRM from TELRONO_BILL where ORDERID=@O", "@O", order).Rows[0].ItemArray);
 
         [Fact]
-        public void O6_UpdateAndBillBillsTheTickedConfirmRowsWithTheirOwnNumbers()
+        public void UpdateAndBillBillsTheTickedConfirmRowsWithTheirOwnNumbers()
         {
             Reset("DEFGST=N");
             Products();
@@ -183,7 +183,7 @@ namespace AYURVEDA.Tests
         }
 
         [Fact]
-        public void O6_TaxFormsForHomeAndOtherStates()
+        public void TaxFormsForHomeAndOtherStates()
         {
             Reset("DEFGST=N");
             Products();
@@ -199,7 +199,7 @@ namespace AYURVEDA.Tests
         }
 
         [Fact]
-        public void O6_TaxCodeFromTheSettingsWhenDefgstIsNotN()
+        public void TaxCodeFromTheSettingsWhenDefgstIsNotN()
         {
             Reset("DEFGST=Y", "TAX=GST12", "MDG=KIT B", "OGST=Y", "OTAX=GST18");
             Products();
@@ -216,7 +216,7 @@ namespace AYURVEDA.Tests
         }
 
         [Fact]
-        public void O6_ALaterBillRefusesTheDateButTheSameDayIsAllowed()
+        public void ALaterBillRefusesTheDateButTheSameDayIsAllowed()
         {
             Reset("SMSSEND=Y");
             Products();
@@ -235,7 +235,7 @@ namespace AYURVEDA.Tests
         }
 
         [Fact]
-        public void O6_AFailedBillLeavesTheOrderUnbilled()
+        public void AFailedBillLeavesTheOrderUnbilled()
         {
             Reset();
             Products();
@@ -249,7 +249,7 @@ namespace AYURVEDA.Tests
         }
 
         [Fact]
-        public void O7_BillBoxOfABilledOrderLocksAndClears()
+        public void BillBoxOfABilledOrderLocksAndClears()
         {
             Reset();
             Order("AB1", "RAM");
@@ -281,7 +281,7 @@ namespace AYURVEDA.Tests
         }
 
         [Fact]
-        public void O8_PaymentTakesDigitsAndOneDotAndCopyNeedsAdminOrT()
+        public void PaymentTakesDigitsAndOneDotAndCopyNeedsAdminOrT()
         {
             Reset();
             Order("AB1", "RAM");
@@ -309,7 +309,7 @@ namespace AYURVEDA.Tests
         }
 
         [Fact]
-        public void O9_ToolbarPrintPrintsEveryRowOnOsreport()
+        public void ToolbarPrintPrintsEveryRowOnOsreport()
         {
             Reset();
             Order("AB1", "RAM");
@@ -339,7 +339,7 @@ namespace AYURVEDA.Tests
         static bool[] Ticks(Form f, int column) => Grid(f).Rows.Cast<DataGridViewRow>().Select(r => Convert.ToBoolean(r.Cells[column].Value)).ToArray();
 
         [Fact]
-        public void O10_VppPrintPrintsTheTickedRowsAndUnticksThem()
+        public void VppPrintPrintsTheTickedRowsAndUnticksThem()
         {
             var f = Ticked(18, "AB1", "AB3");
             Field<Button>(f, "btnVPPPRINT").PerformClick();
@@ -350,7 +350,7 @@ namespace AYURVEDA.Tests
         }
 
         [Fact]
-        public void O11_VppImportPrintsAndExportsThePdfUnderVppPath()
+        public void VppImportPrintsAndExportsThePdfUnderVppPath()
         {
             var f = Ticked(18, "AB2");
             Field<Button>(f, "btnVPPIMPORT").PerformClick();
@@ -369,7 +369,7 @@ namespace AYURVEDA.Tests
         }
 
         [Fact]
-        public void O12_VppDetailPrintsAndWritesTheDatedWorkbook()
+        public void VppDetailPrintsAndWritesTheDatedWorkbook()
         {
             var f = Ticked(18, "AB1", "AB3");
             Field<Button>(f, "btnVPPDETAILPRINT").PerformClick();
@@ -385,7 +385,7 @@ namespace AYURVEDA.Tests
         }
 
         [Fact]
-        public void O13_ImportComplainWritesTheDatedWorkbook()
+        public void ImportComplainWritesTheDatedWorkbook()
         {
             var f = Ticked(19, "AB2");
             Field<Button>(f, "btnComplain").PerformClick();
@@ -398,7 +398,7 @@ namespace AYURVEDA.Tests
         }
 
         [Fact]
-        public void O14_WhatsAppClickGoesThroughTheSenderOfSmsType()
+        public void WhatsAppClickGoesThroughTheSenderOfSmsType()
         {
             foreach (var type in new[] { "1", "2", "3" })
             {
@@ -424,7 +424,7 @@ namespace AYURVEDA.Tests
         }
 
         [Fact]
-        public void O15_CloseButtonToolbarAndEscCloseAfterTheConfirmation()
+        public void CloseButtonToolbarAndEscCloseAfterTheConfirmation()
         {
             Reset();
             var f = Screen();

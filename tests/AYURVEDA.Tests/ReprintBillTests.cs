@@ -42,7 +42,7 @@ namespace AYURVEDA.Tests
         }
 
         [Fact]
-        public void R1_OpenListsTheDaysBillsOfSessionSubFirmAndFirm()
+        public void OpenListsTheDaysBillsOfSessionSubFirmAndFirm()
         {
             Bills();
             var f = Screen();
@@ -54,7 +54,7 @@ namespace AYURVEDA.Tests
         }
 
         [Fact]
-        public void R2_DateAndFirmChangesReloadTheList()
+        public void DateAndFirmChangesReloadTheList()
         {
             Bills();
             var f = Screen();
@@ -67,7 +67,7 @@ namespace AYURVEDA.Tests
         }
 
         [Fact]
-        public void R3_ChoosingABillShowsItsLines()
+        public void ChoosingABillShowsItsLines()
         {
             Bills();
             var grid = Lines(Screen(), "B1");
@@ -76,7 +76,7 @@ namespace AYURVEDA.Tests
         }
 
         [Fact]
-        public void R4_PrintPrintsTheBillOnGa1WithHsnUnlessDefgstIsY()
+        public void PrintPrintsTheBillOnGa1WithHsnUnlessDefgstIsY()
         {
             Bills();
             var f = Screen();
@@ -106,7 +106,7 @@ namespace AYURVEDA.Tests
         }
 
         [Fact]
-        public void R5_ShowOpensTheBillInItsOwnWindowEachTime()
+        public void ShowOpensTheBillInItsOwnWindowEachTime()
         {
             Bills();
             var f = Screen();
@@ -123,7 +123,7 @@ namespace AYURVEDA.Tests
         }
 
         [Fact]
-        public void R6_VoidBillChecksTheNumberThenCancelsTheBillAndItsOrders()
+        public void VoidBillChecksTheNumberThenCancelsTheBillAndItsOrders()
         {
             Bills();
             var f = Screen();
@@ -154,7 +154,7 @@ namespace AYURVEDA.Tests
         }
 
         [Fact]
-        public void R7_KeysUpperCaseEnterMovesOnAndEscClosesAfterTheConfirmation()
+        public void KeysUpperCaseEnterMovesOnAndEscClosesAfterTheConfirmation()
         {
             Reset();
             var f = Screen();
