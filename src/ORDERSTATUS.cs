@@ -2061,10 +2061,9 @@ namespace AYURVEDA
             {
                 MessageBox.Show(sqle.Message.ToString(), "ERROR", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
-            catch (Exception ex)
+            catch (Exception)
             {
                 MessageBox.Show("Excel Sheet might be open");
-                ex.ToString();
             }
             finally
             {
@@ -2418,7 +2417,6 @@ namespace AYURVEDA
             catch (Exception ex)
             {
                 MessageBox.Show(ex.Message.ToString());
-                ex.ToString();
             }
             finally
             {
